@@ -1,0 +1,138 @@
+using UnityEngine;
+using System;
+
+public class MyVideoAdManager : MonoBehaviour 
+{	
+	public UILabel TopBarCoinLabel;
+
+	public MyVungleManager VungleManager;
+	public MyFlurryManager FlurryManager;
+	public MyAdColonyManager AdColonyManager;
+	public MyTapjoyManager TapjoyManager;
+	public MyAppLovinManager AppLovinManager;
+
+	/// <summary>
+	/// from names the network that just failed. The order is adcolony, flurry, applovin, tapjoy,
+	/// vungle, then a toast. An unknown name does nothing.
+	/// </summary>
+	public void ShowVideo_TryAnother(string from){
+		
+		if(verifyIfPlayVideo())
+		{
+			if(String.Equals(from, "adcolony")){
+				FlurryManager.PlayVideo();
+			} else if (String.Equals(from, "flurry")){
+				AppLovinManager.PlayVideo();
+			} else if (String.Equals(from, "applovin")){
+				TapjoyManager.PlayVideo();
+			} else if (String.Equals(from, "tapjoy")){
+				VungleManager.PlayVideo();
+			} else if (String.Equals(from, "vungle")){
+				GameObject.Find ("GameManager").GetComponent<MyScreensLoader>().OpenToastMessage(Localization.Get("AdColonyTryTomorrow"));
+			}
+			
+		} else {
+			GameObject.Find ("GameManager").GetComponent<MyScreensLoader>().OpenToastMessage(Localization.Get("AdColonyTryTomorrow"));
+		}		
+	}
+
+	public void ShowVideo()
+	{
+		if(verifyIfPlayVideo())
+		{
+			AdColonyManager.Initialize();
+			AdColonyManager.PlayVideo();
+			
+		} else {			
+			GameObject.Find ("GameManager").GetComponent<MyScreensLoader>().OpenToastMessage(Localization.Get("AdColonyTryTomorrow"));
+		}
+	}
+	
+	public void giveCoinsForPlayingVideo(){
+		
+		int currentCoins = MyPlayerPrefsManager.loadCoin();
+		// Each reward is 30 coins and uses one of the five daily plays.
+		MyPlayerPrefsManager.saveCoin (currentCoins + 30);
+		
+		if(TopBarCoinLabel != null && TopBarCoinLabel.enabled){
+			TopBarCoinLabel.text = (currentCoins + 30).ToString();
+		}
+
+		int lastVideoTimes = MyPlayerPrefsManager.loadVideoPlayTimes();		
+		MyPlayerPrefsManager.saveVideoPlayTimes (lastVideoTimes + 1);
+	}
+
+	/// <summary>
+	/// This is not read-only: on a new day it resets the play count and the stamp. It allows five
+	/// plays a day. For example, after five plays yesterday, the first call today resets the count
+	/// to 0 and returns true.
+	/// </summary>
+	public bool verifyIfPlayVideo(){
+
+		DateTime now;
+		DateTime lastDateTime;
+		string todayDateTime;
+		string lastDateTimeStr;
+		const string Format2 = "MM-dd-yy hh:mm:ss"; 
+
+		todayDateTime = DateTime.Now.ToString (Format2);
+
+		now = 
+		DateTime.ParseExact
+		(
+			todayDateTime,
+		    Format2,
+			System.Globalization.CultureInfo.InvariantCulture
+		);		
+
+		lastDateTimeStr = MyPlayerPrefsManager.loadLastVideoDateTime ();
+		if (lastDateTimeStr.Equals (string.Empty)) {
+						
+			MyPlayerPrefsManager.saveVideoPlayTimes (0);
+			MyPlayerPrefsManager.saveLastVideoDateTime (todayDateTime);			
+			return true;
+		}
+		
+		lastDateTime = 
+		DateTime.ParseExact
+		(
+		lastDateTimeStr,
+		Format2,
+		System.Globalization.CultureInfo.InvariantCulture
+		);
+		
+		int dayL = lastDateTime.Day;
+		int monthL = lastDateTime.Month;
+		int yearL = lastDateTime.Year;
+		int dayN = now.Day;
+		int monthN = now.Month;
+		int yearN = now.Year;
+		
+		if (new DateTime(yearL, monthL, dayL) < new DateTime(yearN, monthN, dayN)) {
+			
+			MyPlayerPrefsManager.saveVideoPlayTimes (0);
+			MyPlayerPrefsManager.saveLastVideoDateTime (todayDateTime);
+			
+			return true;
+		} else {
+						
+			// A stored day after today means the clock was set back. The stamp moves to today and
+			// the count is kept.
+			if (new DateTime(yearL, monthL, dayL) > new DateTime(yearN, monthN, dayN)) {
+				
+				MyPlayerPrefsManager.saveLastVideoDateTime (todayDateTime);
+				
+				return false;
+			} 
+
+			int videoTimes = MyPlayerPrefsManager.loadVideoPlayTimes();
+
+			if(videoTimes < 5){
+				return true;
+			} else {
+				return false;
+			}
+		}
+	}
+	
+}
