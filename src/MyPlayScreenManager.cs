@@ -825,6 +825,11 @@ public class MyPlayScreenManager : MonoBehaviour {
 	}
 		
 	private void ShowEndLevelDialogBox(){
+		if(!QuestionManager.VerifyIfSolvedLevelFromDB()){
+			MyPlayerPrefsManager.saveCoin(MyPlayerPrefsManager.loadCoin()+MyGameConstants.COIN_SOLVE_LEVEL);
+			RefreshCoinText();
+			QuestionManager.SaveNewSolvedLevelToDB();
+		}
 		MyEndLevelDialogBoxManager dialogBox = EndLevelDialogBox.GetComponent<MyEndLevelDialogBoxManager>();
 		dialogBox.dialogBoxDelegate = SelectNextLevel;
 		GameObject.Find("GameManager").GetComponent<MyScreensLoader>().OpenDialogBox(MyScreensEnum.EndLevelDialogBox);
@@ -886,6 +891,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 	}
 	
 	private void ShowEndGameDialogBox(){
+		QuestionManager.SaveNewSolvedGameToDB();
 		MyEndGameDialogBoxManager dialogBox = EndGameDialogBox.GetComponent<MyEndGameDialogBoxManager>();
 		dialogBox.dialogBoxDelegate = SelectNextGame;
 		GameObject.Find("GameManager").GetComponent<MyScreensLoader>().OpenDialogBox(MyScreensEnum.EndGameDialogBox);
