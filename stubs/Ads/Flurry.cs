@@ -1,5 +1,5 @@
 // Stand-in for the Flurry ads SDK (Android): FlurryAndroid, FlurryAndroidManager's events, FlurryAdPlacement.
-// A fetch answers on the next frame: received when ADS_READY lists flurry, else failed.
+// A fetch answers in the next frame: received when ADS_READY lists flurry, else failed.
 using System;
 using UnityEngine;
 

@@ -41,7 +41,7 @@ namespace TapjoyUnity
 			OnConnectSuccess?.Invoke();
 		}
 
-		// Answers on the next frame with the balance of that moment.
+		// Answers in the next frame with the balance of that moment.
 		public static void GetCurrencyBalance()
 		{
 			Engine.Later(() => OnGetCurrencyBalanceResponse?.Invoke("Coins", balance ?? 0));
@@ -85,7 +85,7 @@ namespace TapjoyUnity
 			return name;
 		}
 
-		// On the next frame, when tapjoy has an ad ready, the content arrives and OnContentReady is raised.
+		// In the next frame, when tapjoy has an ad ready, the content arrives and OnContentReady is raised.
 		public void RequestContent()
 		{
 			Engine.Later(() =>
@@ -108,7 +108,7 @@ namespace TapjoyUnity
 			return hasContent;
 		}
 
-		// Shows and uses up the content; it is dismissed on the next frame.
+		// Shows and uses up the content; it is dismissed in the next frame.
 		public void ShowContent()
 		{
 			if (!hasContent)
