@@ -1,3 +1,5 @@
+using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -23,5 +25,28 @@ public class StartTests : GameTest
 
 		Assert.Equal(1000, Coins);
 		Assert.DoesNotContain("DailyFreeCoinDialogBox", Look());
+	}
+
+	[Fact]
+	public void DailyBonusComesAgainTheNextDayAndAStampInTheFutureMovesToTodayWithoutCoins()
+	{
+		const string format = "ddd dd MMM h:mm tt yyyy";
+		CultureInfo invariant = CultureInfo.InvariantCulture;
+		StartClosed();
+
+		MyPlayerPrefsManager.saveLastFreeCoinDateTime(DateTime.Now.AddDays(-1).ToString(format, invariant));
+		Start();
+
+		Assert.Equal(1030, Coins);
+		Assert.Contains("== DailyFreeCoinDialogBox ==", Look());
+		Assert.Equal(DateTime.Today, DateTime.ParseExact(MyPlayerPrefsManager.loadLastFreeCoinDateTime(), format, invariant).Date);
+
+		Click("CloseButton");
+		MyPlayerPrefsManager.saveLastFreeCoinDateTime(DateTime.Now.AddDays(2).ToString(format, invariant));
+		Start();
+
+		Assert.Equal(1030, Coins);
+		Assert.DoesNotContain("DailyFreeCoinDialogBox", Look());
+		Assert.Equal(DateTime.Today, DateTime.ParseExact(MyPlayerPrefsManager.loadLastFreeCoinDateTime(), format, invariant).Date);
 	}
 }
