@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -9,6 +10,7 @@ public class StartTests : GameTest
 	[Fact]
 	public void FirstRunGivesCoinsCopiesDatabasesAndOpensTheDailyBonusOncePerDay()
 	{
+		Thread.CurrentThread.CurrentUICulture = CultureInfo.InvariantCulture;
 		Start();
 
 		Assert.Equal(MyGameConstants.COIN_FIRST_TIME + MyGameConstants.COIN_FREE_PER_DAY, Coins);
@@ -48,5 +50,23 @@ public class StartTests : GameTest
 		Assert.Equal(1030, Coins);
 		Assert.DoesNotContain("DailyFreeCoinDialogBox", Look());
 		Assert.Equal(DateTime.Today, DateTime.ParseExact(MyPlayerPrefsManager.loadLastFreeCoinDateTime(), format, invariant).Date);
+	}
+
+	[Fact]
+	public void FirstRunTakesASupportedSystemLanguage()
+	{
+		CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
+		Thread.CurrentThread.CurrentUICulture = new CultureInfo("es-ES");
+		try
+		{
+			Start();
+		}
+		finally
+		{
+			Thread.CurrentThread.CurrentUICulture = culture;
+		}
+
+		Assert.Equal("Spanish", Localization.language);
+		Assert.Contains("¡Hoy has recibido", Look());
 	}
 }
