@@ -71,8 +71,6 @@ public class UIGrid : MonoBehaviour
 
 public class UITable : MonoBehaviour
 {
-	public float padding;
-
 	// Active children in one row, each 100 units wide at scale one.
 	public void Reposition()
 	{
@@ -82,7 +80,7 @@ public class UITable : MonoBehaviour
 			if (child.gameObject.activeSelf)
 			{
 				child.localPosition = new Vector3(x, 0f, 0f);
-				x += 100f * child.localScale.x + padding;
+				x += 100f * child.localScale.x;
 			}
 		}
 	}
