@@ -180,17 +180,16 @@ public static class Player
 				}
 			}
 			items.RemoveAll(item => !item.IsLabel && items.Any(other => other.IsLabel && Near(other.Position.x, item.Position.x) && Near(other.Position.y, item.Position.y)));
-			List<Item> row = new List<Item>();
-			foreach (Item item in items.OrderByDescending(item => item.Position.y).ThenBy(item => item.Position.x))
+			List<List<Item>> rows = new List<List<Item>>();
+			foreach (Item item in items.OrderByDescending(item => item.Position.y))
 			{
-				if (row.Count > 0 && !Near(row[0].Position.y, item.Position.y))
+				if (rows.Count == 0 || !Near(rows[rows.Count - 1][0].Position.y, item.Position.y))
 				{
-					text.AppendLine(string.Join(" ", row.OrderBy(r => r.Position.x).Select(r => r.Text)));
-					row.Clear();
+					rows.Add(new List<Item>());
 				}
-				row.Add(item);
+				rows[rows.Count - 1].Add(item);
 			}
-			if (row.Count > 0)
+			foreach (List<Item> row in rows)
 			{
 				text.AppendLine(string.Join(" ", row.OrderBy(r => r.Position.x).Select(r => r.Text)));
 			}
