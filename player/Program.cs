@@ -9,6 +9,7 @@ public static class Program
 {
 	public static void Main(string[] args)
 	{
+		Console.OutputEncoding = new System.Text.UTF8Encoding(false);
 		Player.Start(args.Length > 0 ? args[0] : Path.Combine(Environment.CurrentDirectory, "save"));
 		string line;
 		while ((line = Console.ReadLine()) != null)
