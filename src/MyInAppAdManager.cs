@@ -47,7 +47,9 @@ public class MyInAppAdManager : MonoBehaviour
     {
         if (!pause)
         {
-            // Resuming reloads the list and checks the connection again.
+            // Resuming stops a download still running, then reloads the list and checks the
+            // connection again.
+            StopAllCoroutines();
             OnEnable();
         }
     }

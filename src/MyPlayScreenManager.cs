@@ -258,11 +258,11 @@ public class MyPlayScreenManager : MonoBehaviour {
 		
 		GameObject gridOptions = GameObject.Find(pathOptions);
 		GameObject gridOptionsBack = GameObject.Find(pathOptionsBack);
-		// optionsLength/2 is integer division before Ceil. For example, 18 options give 9 per
-		// line, which makes two rows.
-		gridOptions.GetComponent<UIGrid>().maxPerLine = (int)Mathf.Ceil(QuestionManager.optionsLength/2);
+		// Half the options, rounded up, per line. For example, 18 options give 9 per line and 13
+		// give 7, which makes two rows.
+		gridOptions.GetComponent<UIGrid>().maxPerLine = (int)Mathf.Ceil(QuestionManager.optionsLength/2f);
 		gridOptions.GetComponent<UIGrid>().Reposition();
-		gridOptionsBack.GetComponent<UIGrid>().maxPerLine = (int)Mathf.Ceil(QuestionManager.optionsLength/2);
+		gridOptionsBack.GetComponent<UIGrid>().maxPerLine = (int)Mathf.Ceil(QuestionManager.optionsLength/2f);
 		gridOptionsBack.GetComponent<UIGrid>().Reposition();
 		
 		for(int i=0;i<QuestionManager.optionsLength;i++){
@@ -308,7 +308,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 		VerifyAnswer ();
 		if (QuestionManager.SolvedQuestion) {
 			//Show hint to solve the level
-			StartCoroutine (startExecuteHintSolveQuestion ());
+			yield return StartCoroutine (startExecuteHintSolveQuestion ());
 		}
 
 		clickDisabled = false;		
@@ -449,8 +449,8 @@ public class MyPlayScreenManager : MonoBehaviour {
 		string img3 = path + QuestionManager.image3;
 		string img4 = path + QuestionManager.image4;
 		
-		// Each placeholder texture is replaced by Resources.Load on the next use.
-		Texture2D tex = new Texture2D(190, 190);
+		// Each texture comes from Resources.Load below.
+		Texture2D tex = null;
 		
 		// The big image is switched on only while its texture is assigned, then hidden until it is
 		// tapped.
@@ -463,7 +463,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 		tempUITexture = QuestionImages[0].GetComponent<UITexture>();
 		tempUITexture.mainTexture = tex;
 		
-		Texture2D tex2 = new Texture2D(190, 190);
+		Texture2D tex2 = null;
 		
 		QuestionImagesBig[1].SetActive (true);
 		tex2 = (Texture2D)Resources.Load(img2);
@@ -474,7 +474,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 		tempUITexture = QuestionImages[1].GetComponent<UITexture>();
 		tempUITexture.mainTexture = tex2;
 		
-		Texture2D tex3 = new Texture2D(190, 190);
+		Texture2D tex3 = null;
 		
 		QuestionImagesBig[2].SetActive (true);
 		tex3 = (Texture2D)Resources.Load(img3);
@@ -485,7 +485,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 		tempUITexture = QuestionImages[2].GetComponent<UITexture>();
 		tempUITexture.mainTexture = tex3;
 		
-		Texture2D tex4 = new Texture2D(190, 190);
+		Texture2D tex4 = null;
 		
 		QuestionImagesBig[3].SetActive (true);
 		tex4 = (Texture2D)Resources.Load(img4);

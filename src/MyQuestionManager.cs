@@ -232,7 +232,7 @@ public class MyQuestionManager : MonoBehaviour {
 			for (int i = 0; i < optionsLength; i++)
 			{
 				options_states[i] = (MyOptionStatesEnum)Enum.Parse(typeof(MyOptionStatesEnum),only_states[i]);
-				options_texts.Add (optionsInString.Substring (i, 1));
+				options_texts[i] = optionsInString.Substring (i, 1);
 				options_answer_ids[i] = int.Parse (only_ids [i]);
 				// update options in answer lists (ids and texts), and set hint states to HINT_SHOW_LETTER
 				if (options_states[i] == MyOptionStatesEnum.HINT_SHOW_LETTER) {

@@ -126,7 +126,7 @@ public class MyTapjoyManager : MonoBehaviour
 
 	public void ShowInterstitial()
 	{
-		if(Placement_Interstitial.IsContentAvailable()){
+		if(Placement_Interstitial != null && Placement_Interstitial.IsContentAvailable()){
 			if(Placement_Interstitial.IsContentReady())
 				Placement_Interstitial.ShowContent();
 			else 
@@ -138,7 +138,7 @@ public class MyTapjoyManager : MonoBehaviour
 	
 	public void PlayVideo()
 	{
-		if(Placement_Video.IsContentAvailable()){
+		if(Placement_Video != null && Placement_Video.IsContentAvailable()){
 			if(Placement_Video.IsContentReady()){
 				// Coins are added when the video is shown, and this uses one of the five daily
 				// plays.
@@ -154,7 +154,7 @@ public class MyTapjoyManager : MonoBehaviour
 	
 	public void ShowOfferwall()
 	{
-        if (Placement_Offerwall.IsContentAvailable() && Placement_Offerwall.IsContentReady())
+        if (Placement_Offerwall != null && Placement_Offerwall.IsContentAvailable() && Placement_Offerwall.IsContentReady())
         {
             Placement_Offerwall.ShowContent();
         }

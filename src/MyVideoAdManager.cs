@@ -75,7 +75,7 @@ public class MyVideoAdManager : MonoBehaviour
 		string lastDateTimeStr;
 		const string Format2 = "MM-dd-yy hh:mm:ss"; 
 
-		todayDateTime = DateTime.Now.ToString (Format2);
+		todayDateTime = DateTime.Now.ToString (Format2, System.Globalization.CultureInfo.InvariantCulture);
 
 		now = 
 		DateTime.ParseExact

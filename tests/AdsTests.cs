@@ -14,7 +14,11 @@ public class AdsTests : GameTest
 	[Fact]
 	public void VideosGoDownTheChainToVungleFiveADayThenTryTomorrowUntilANewDay()
 	{
+		// Finnish times read 02.08.05, not 02:08:05.
+		CultureInfo.CurrentCulture = new CultureInfo("fi-FI");
 		StartClosed();
+		// As before Tapjoy has connected: its video placement is not made yet.
+		GameObject.Find("TapjoyManager").GetComponent<MyTapjoyManager>().Placement_Video = null;
 		Click("CoinShopButton");
 		Click("WatchVideoButton");
 
@@ -81,5 +85,13 @@ public class AdsTests : GameTest
 
 		Assert.Equal(1, Shown("flurry interstitial"));
 		Assert.Equal(1, Shown("tapjoy InterstitialPlacement"));
+
+		// As before Tapjoy has connected: the chain ends with no interstitial.
+		GameObject.Find("TapjoyManager").GetComponent<MyTapjoyManager>().Placement_Interstitial = null;
+		Click("BackButton");
+		MyPlayerPrefsManager.saveCountForInterstitial(44);
+		Click("CoinShopButton");
+
+		Assert.Contains("My AdNetworkSelect no interstitial after: tapjoy", Log.ToString());
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -13,18 +14,24 @@ public abstract class GameTest : IDisposable
 {
 	protected readonly string Save = Path.Combine(Path.GetTempPath(), "quiz-test-" + Guid.NewGuid().ToString("N"));
 	protected readonly StringWriter Output = new StringWriter();
+	protected readonly StringWriter Log = new StringWriter();
 	readonly TextWriter console = Console.Out;
+	readonly TextWriter error = Console.Error;
+	readonly CultureInfo culture = CultureInfo.CurrentCulture;
 
 	protected GameTest()
 	{
 		Environment.SetEnvironmentVariable("ADS_READY", null);
 		Environment.SetEnvironmentVariable("TAPJOY_BALANCE", null);
 		Console.SetOut(Output);
+		Console.SetError(Log);
 	}
 
 	public void Dispose()
 	{
 		Console.SetOut(console);
+		Console.SetError(error);
+		CultureInfo.CurrentCulture = culture;
 		Engine.Reset();
 		Directory.Delete(Save, true);
 	}

@@ -42,9 +42,11 @@ public class HintTests : GameTest
 
 		Click("BackButton");
 		Click("BackButton");
-		Play();
+		Click("StartButton");
+		Click("ShowLetterHintButton");
 		Wait(1f);
 		Assert.Contains("S N O W", Look());
+		Assert.DoesNotContain("HintDialogBox", Look());
 		Assert.Contains("== EndLevelDialogBox ==", Look());
 		Assert.Equal(480, Coins);
 	}

@@ -483,5 +483,10 @@ namespace UnityEngine
 			c.Advance();
 			return c;
 		}
+
+		public void StopAllCoroutines()
+		{
+			Engine.StopCoroutines(this);
+		}
 	}
 }
