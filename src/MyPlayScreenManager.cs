@@ -541,11 +541,10 @@ public class MyPlayScreenManager : MonoBehaviour {
 		}
 
 		int coin = MyPlayerPrefsManager.loadCoin();
-		// 200 must match the price shown in ShowLetterHintButtonOnClick. Coins are only taken when
-		// a letter was actually revealed.
-		if(coin>=200){
+		// Coins are only taken when a letter was actually revealed.
+		if(coin>=MyGameConstants.COIN_HINT_SHOW_LETTER){
 			if(executeHintShowLetter_start()){
-				MyPlayerPrefsManager.saveCoin(coin-200);
+				MyPlayerPrefsManager.saveCoin(coin-MyGameConstants.COIN_HINT_SHOW_LETTER);
 				RefreshCoinText();
 				QuestionManager.saveOptionsState();
 				//Verify if Question has been solved
@@ -665,11 +664,10 @@ public class MyPlayScreenManager : MonoBehaviour {
 		
 		//Verify if have enough coins to buy the hint
 		int coin = MyPlayerPrefsManager.loadCoin();
-		// 50 must match the price shown in RemoveLetterHintButtonOnClick. Nothing is charged when
-		// every remaining letter belongs to the answer.
-		if(coin>=50){
+		// Nothing is charged when every remaining letter belongs to the answer.
+		if(coin>=MyGameConstants.COIN_HINT_REMOVE_LETTER){
 			if(executeHintRemoveLetter_start()){
-				MyPlayerPrefsManager.saveCoin(coin-50);
+				MyPlayerPrefsManager.saveCoin(coin-MyGameConstants.COIN_HINT_REMOVE_LETTER);
 				RefreshCoinText();
 				QuestionManager.saveOptionsState();
 			}else{
@@ -752,10 +750,9 @@ public class MyPlayScreenManager : MonoBehaviour {
 		int coin = MyPlayerPrefsManager.loadCoin();
 		// Coins are taken and the solve is saved before the animation, so a reload replays it
 		// through resetOptionsAndApplyStoredStates.
-		if(coin>=300){
-			MyPlayerPrefsManager.saveCoin(coin-300);
+		if(coin>=MyGameConstants.COIN_HINT_SOLVE_QUESTION){
+			MyPlayerPrefsManager.saveCoin(coin-MyGameConstants.COIN_HINT_SOLVE_QUESTION);
 			RefreshCoinText();
-			// 300 must match the price shown in SolveHintButtonOnClick.
 			QuestionManager.saveSolveQuestionHint();
 
 			StartCoroutine(startExecuteHintSolveQuestion());
@@ -913,7 +910,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 		GameObject.Find("SoundManager").GetComponent<MySoundManager>().PlaySoundClick();
 		MyHintDialogBoxManager dialogBox = HintDialogBox.GetComponent<MyHintDialogBoxManager>();
 		dialogBox.TitleText = Localization.Get("HintSolveTitle");
-		dialogBox.MessageText = string.Format(Localization.Get("HintSolveMessage"),300.ToString());
+		dialogBox.MessageText = string.Format(Localization.Get("HintSolveMessage"),MyGameConstants.COIN_HINT_SOLVE_QUESTION.ToString());
 		dialogBox.HintType = MyHintEnum.HINT_SOLVE_QUESTION;
 		dialogBox.dialogBoxDelegate = executeHintSolveQuestion;
 		GameObject.Find("GameManager").GetComponent<MyScreensLoader>().OpenDialogBox(MyScreensEnum.HintDialogBox);
@@ -927,7 +924,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 		GameObject.Find("SoundManager").GetComponent<MySoundManager>().PlaySoundClick();
 		MyHintDialogBoxManager dialogBox = HintDialogBox.GetComponent<MyHintDialogBoxManager>();
 		dialogBox.TitleText = Localization.Get("HintShowLetterTitle");
-		dialogBox.MessageText = string.Format(Localization.Get("HintShowLetterMessage"),200.ToString());
+		dialogBox.MessageText = string.Format(Localization.Get("HintShowLetterMessage"),MyGameConstants.COIN_HINT_SHOW_LETTER.ToString());
 		dialogBox.HintType = MyHintEnum.HINT_SHOW_LETTER;
 		dialogBox.dialogBoxDelegate = executeHintShowLetter;
 		GameObject.Find("GameManager").GetComponent<MyScreensLoader>().OpenDialogBox(MyScreensEnum.HintDialogBox);
@@ -941,7 +938,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 		GameObject.Find("SoundManager").GetComponent<MySoundManager>().PlaySoundClick();
 		MyHintDialogBoxManager dialogBox = HintDialogBox.GetComponent<MyHintDialogBoxManager>();
 		dialogBox.TitleText = Localization.Get("HintRemoveLetterTitle");
-		dialogBox.MessageText = string.Format(Localization.Get("HintRemoveLetterMessage"),50.ToString());
+		dialogBox.MessageText = string.Format(Localization.Get("HintRemoveLetterMessage"),MyGameConstants.COIN_HINT_REMOVE_LETTER.ToString());
 		dialogBox.HintType = MyHintEnum.HINT_REMOVE_LETTER;
 		dialogBox.dialogBoxDelegate = executeHintRemoveLetter;
 		GameObject.Find("GameManager").GetComponent<MyScreensLoader>().OpenDialogBox(MyScreensEnum.HintDialogBox);

@@ -95,8 +95,8 @@ public class MyStartScreenManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Returns true only when 30 coins were just added. Days are compared by calendar date, so a
-	/// grant at 23:50 allows another at 00:10 the next day.
+	/// Returns true only when the daily coins were just added. Days are compared by calendar date,
+	/// so a grant at 23:50 allows another at 00:10 the next day.
 	/// </summary>
 	private bool verifyDailyFreeCoin(){
 		DateTime now;
@@ -114,7 +114,7 @@ public class MyStartScreenManager : MonoBehaviour
 
 		// No stored stamp means the first launch, which grants the bonus at once.
 		if(lastDateTimeStr.Equals(string.Empty)){
-			MyPlayerPrefsManager.saveCoin(currentCoins+30);
+			MyPlayerPrefsManager.saveCoin(currentCoins+MyGameConstants.COIN_FREE_PER_DAY);
 			MyPlayerPrefsManager.saveLastFreeCoinDateTime(todayDateTime);
 			return true;
 		}
@@ -129,7 +129,7 @@ public class MyStartScreenManager : MonoBehaviour
 		int yearN = now.Year;
 
 		if(new DateTime(yearL, monthL, dayL) < new DateTime(yearN, monthN, dayN)){
-			MyPlayerPrefsManager.saveCoin(currentCoins+30);
+			MyPlayerPrefsManager.saveCoin(currentCoins+MyGameConstants.COIN_FREE_PER_DAY);
 			MyPlayerPrefsManager.saveLastFreeCoinDateTime(todayDateTime);
 			return true;
 		} else{

@@ -51,11 +51,11 @@ public class MyVideoAdManager : MonoBehaviour
 	public void giveCoinsForPlayingVideo(){
 		
 		int currentCoins = MyPlayerPrefsManager.loadCoin();
-		// Each reward is 30 coins and uses one of the five daily plays.
-		MyPlayerPrefsManager.saveCoin (currentCoins + 30);
+		// Each reward uses one of the daily plays.
+		MyPlayerPrefsManager.saveCoin (currentCoins + MyGameConstants.COIN_WATCH_VIDEO);
 		
 		if(TopBarCoinLabel != null && TopBarCoinLabel.enabled){
-			TopBarCoinLabel.text = (currentCoins + 30).ToString();
+			TopBarCoinLabel.text = (currentCoins + MyGameConstants.COIN_WATCH_VIDEO).ToString();
 		}
 
 		int lastVideoTimes = MyPlayerPrefsManager.loadVideoPlayTimes();		
@@ -127,7 +127,7 @@ public class MyVideoAdManager : MonoBehaviour
 
 			int videoTimes = MyPlayerPrefsManager.loadVideoPlayTimes();
 
-			if(videoTimes < 5){
+			if(videoTimes < MyGameConstants.MAX_VIDEO_PLAY_PER_DAY){
 				return true;
 			} else {
 				return false;
