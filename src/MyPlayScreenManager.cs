@@ -152,11 +152,11 @@ public class MyPlayScreenManager : MonoBehaviour {
 					
 					// The tile id is 2000+index, so subtracting 2000 gives its index in the option
 					// arrays.
-					int position = int.Parse(optionButton.id) - 2000;
+					int position = int.Parse(optionButton.id) - MyGameConstants.PREFIX_OPTION_ID;
 					QuestionManager.options_answer_ids[position] = -1;
 					QuestionManager.options_states[position] = MyOptionStatesEnum.NONSELECTED;
 					
-					optionButton.destinationWhenMove = (position+3000).ToString();
+					optionButton.destinationWhenMove = (position+MyGameConstants.PREFIX_OPTION_BACK_ID).ToString();
 					optionButton.state = MyOptionStatesEnum.NONSELECTED;
 					
 					optionButton.Move(moveSpeed);
@@ -175,11 +175,11 @@ public class MyPlayScreenManager : MonoBehaviour {
 					QuestionManager.optionsInAnswer_IDs[i] = int.Parse(optionButton.id);
 					QuestionManager.optionsInAnswer_Texts[i] = optionButton.text;
 					
-					int position = int.Parse(optionButton.id) - 2000;
-					QuestionManager.options_answer_ids[position] = i + 1000;
+					int position = int.Parse(optionButton.id) - MyGameConstants.PREFIX_OPTION_ID;
+					QuestionManager.options_answer_ids[position] = i + MyGameConstants.PREFIX_ANSWER_ID;
 					QuestionManager.options_states[position] = MyOptionStatesEnum.SELECTED;
 					
-					optionButton.destinationWhenMove = (1000+i).ToString();
+					optionButton.destinationWhenMove = (MyGameConstants.PREFIX_ANSWER_ID+i).ToString();
 					optionButton.state = MyOptionStatesEnum.SELECTED;
 					
 					optionButton.Move(moveSpeed);
@@ -236,9 +236,9 @@ public class MyPlayScreenManager : MonoBehaviour {
 		//Reset Options
 		for(int i=0;i<NumberOfOptions;i++){
 			if(i < QuestionManager.optionsLength){
-				OptionBacks[i].name = (3000 + i).ToString();
+				OptionBacks[i].name = (MyGameConstants.PREFIX_OPTION_BACK_ID + i).ToString();
 				TweenScale.Begin (OptionBacks[i], 0f, new Vector3(1f,1f,1f));
-				OptionButtons[i].name = (2000 + i).ToString();
+				OptionButtons[i].name = (MyGameConstants.PREFIX_OPTION_ID + i).ToString();
 				
 				TweenTransform.Begin(OptionButtons[i],0f,OptionBacks[i].transform);
 				
@@ -282,7 +282,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 					
 					// options_answer_ids holds 1000+slot, so subtracting 1000 gives the slot
 					// index.
-					int positionInAnswer = QuestionManager.options_answer_ids[i] - 1000;
+					int positionInAnswer = QuestionManager.options_answer_ids[i] - MyGameConstants.PREFIX_ANSWER_ID;
 					QuestionManager.optionsInAnswer_IDs[positionInAnswer] = int.Parse(optionButton.name);
 					QuestionManager.optionsInAnswer_Texts[positionInAnswer] = optionButton.text;
 					
@@ -366,7 +366,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 				if(addSpace){
 					if(newLine){
 						GameObject newButton = NGUITools.AddChild(gridTemp, btn_answer_back);
-						newButton.name = (1000+id_temp).ToString();
+						newButton.name = (MyGameConstants.PREFIX_ANSWER_ID+id_temp).ToString();
 						newButton.transform.localScale = answerButtonSpaceAtEndOfLineScale;
 						newButton.SetActive(false);
 						id_temp++;
@@ -374,7 +374,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 					}else{
 						GameObject newButton = NGUITools.AddChild(gridTemp, btn_answer_back);
 						newButton.transform.localScale = answerButtonSpaceScale;
-						newButton.name = (1000+id_temp).ToString();
+						newButton.name = (MyGameConstants.PREFIX_ANSWER_ID+id_temp).ToString();
 						newButton.SetActive(false);
 						id_temp++;
 					}
@@ -388,7 +388,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 						numberOfShownLetters = 0;
 					}
 					GameObject newButton = NGUITools.AddChild(gridTemp, btn_answer_back);
-					newButton.name = (1000+id_temp).ToString();
+					newButton.name = (MyGameConstants.PREFIX_ANSWER_ID+id_temp).ToString();
 					newButton.transform.localScale = answerButtonScale;
 					id_temp++;
 					numberOfShownLetters++;
@@ -404,14 +404,14 @@ public class MyPlayScreenManager : MonoBehaviour {
 					if(addSpace){
 						if(newLine){
 							GameObject newButton = NGUITools.AddChild(gridTemp, btn_answer_back);
-							newButton.name = (1000+id_temp).ToString();
+							newButton.name = (MyGameConstants.PREFIX_ANSWER_ID+id_temp).ToString();
 							newButton.transform.localScale = answerButtonSpaceAtEndOfLineScale;
 							newButton.SetActive(false);
 							id_temp++;
 							newLine = false;
 						}else{
 							GameObject newButton = NGUITools.AddChild(gridTemp, btn_answer_back);
-							newButton.name = (1000+id_temp).ToString();
+							newButton.name = (MyGameConstants.PREFIX_ANSWER_ID+id_temp).ToString();
 							newButton.transform.localScale = answerButtonSpaceScale;
 							newButton.SetActive(false);
 							id_temp++;
@@ -420,7 +420,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 					
 					for(int j=0;j<numberOfLettersOfWord;j++){
 						GameObject newButton = NGUITools.AddChild(gridTemp, btn_answer_back);
-						newButton.name = (1000+id_temp).ToString();
+						newButton.name = (MyGameConstants.PREFIX_ANSWER_ID+id_temp).ToString();
 						newButton.transform.localScale = answerButtonScale;
 						id_temp++;
 					}
@@ -597,7 +597,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 			if(QuestionManager.options_texts[i].Equals (answerToBeShown)){
 				if(QuestionManager.options_states[i] == MyOptionStatesEnum.NONSELECTED){
 					//Show this text in the empty position
-					GameObject go = GameObject.Find(pathOptions +"/"+ (2000+i).ToString());
+					GameObject go = GameObject.Find(pathOptions +"/"+ (MyGameConstants.PREFIX_OPTION_ID+i).ToString());
 					MyOptionButton optionButton = go.GetComponentInChildren<MyOptionButton>();
 					
 					//Add option to answer
@@ -606,9 +606,9 @@ public class MyPlayScreenManager : MonoBehaviour {
 					
 					//Store id that indicates answer position
 					QuestionManager.options_states[i] = MyOptionStatesEnum.HINT_SHOW_LETTER;
-					QuestionManager.options_answer_ids[i] = positionToBeAnswered+1000;
+					QuestionManager.options_answer_ids[i] = positionToBeAnswered+MyGameConstants.PREFIX_ANSWER_ID;
 					
-					optionButton.destinationWhenMove = (1000+positionToBeAnswered).ToString();
+					optionButton.destinationWhenMove = (MyGameConstants.PREFIX_ANSWER_ID+positionToBeAnswered).ToString();
 					optionButton.Move(moveSpeed);
 					optionButton.state = MyOptionStatesEnum.HINT_SHOW_LETTER;
 					
@@ -617,18 +617,18 @@ public class MyPlayScreenManager : MonoBehaviour {
 				}else{
 					if(QuestionManager.options_states[i]==MyOptionStatesEnum.SELECTED){
 						//Remove the current answer from answers to truly show hint letter in place
-						GameObject go = GameObject.Find(pathOptions +"/"+ (2000+i).ToString());
+						GameObject go = GameObject.Find(pathOptions +"/"+ (MyGameConstants.PREFIX_OPTION_ID+i).ToString());
 						MyOptionButton optionButton = go.GetComponentInChildren<MyOptionButton>();
 						
 						// For a selected tile, destinationWhenMove still holds 1000+slot of where
 						// it sits.
-						int positionAnswerCurrentAnswar = int.Parse(optionButton.destinationWhenMove) - 1000;
+						int positionAnswerCurrentAnswar = int.Parse(optionButton.destinationWhenMove) - MyGameConstants.PREFIX_ANSWER_ID;
 						
 						QuestionManager.optionsInAnswer_IDs[positionAnswerCurrentAnswar] = -1;
 						QuestionManager.optionsInAnswer_Texts[positionAnswerCurrentAnswar] = string.Empty;
 						
 						QuestionManager.options_states[i] = MyOptionStatesEnum.HINT_SHOW_LETTER;
-						QuestionManager.options_answer_ids[i] = positionToBeAnswered+1000;
+						QuestionManager.options_answer_ids[i] = positionToBeAnswered+MyGameConstants.PREFIX_ANSWER_ID;
 						
 						//Show this text in the empty position
 						QuestionManager.optionsInAnswer_IDs[positionToBeAnswered] = int.Parse(optionButton.id);
@@ -636,7 +636,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 						
 						optionButton.state = MyOptionStatesEnum.HINT_SHOW_LETTER;
 						
-						optionButton.destinationWhenMove = (1000+positionToBeAnswered).ToString();
+						optionButton.destinationWhenMove = (MyGameConstants.PREFIX_ANSWER_ID+positionToBeAnswered).ToString();
 						optionButton.Move(moveSpeed);
 						
 						flagOptionHasBeenShown = true;
@@ -714,7 +714,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 					
 					//When it was selected, the option should be removed from the answer
 					if(QuestionManager.options_states[i]==MyOptionStatesEnum.SELECTED){
-						int positionAnswer = QuestionManager.options_answer_ids[i] - 1000;
+						int positionAnswer = QuestionManager.options_answer_ids[i] - MyGameConstants.PREFIX_ANSWER_ID;
 						
 						QuestionManager.optionsInAnswer_IDs[positionAnswer] = -1;
 						QuestionManager.optionsInAnswer_Texts[positionAnswer] = string.Empty;
@@ -723,7 +723,7 @@ public class MyPlayScreenManager : MonoBehaviour {
 					QuestionManager.options_states[i] = MyOptionStatesEnum.HINT_REMOVE_LETTER;
 					QuestionManager.options_answer_ids[i] = -1;
 					
-					GameObject go = GameObject.Find(pathOptions +"/"+ (2000+i).ToString());
+					GameObject go = GameObject.Find(pathOptions +"/"+ (MyGameConstants.PREFIX_OPTION_ID+i).ToString());
 					MyOptionButton optionButton = go.GetComponentInChildren<MyOptionButton>();
 					optionButton.state = MyOptionStatesEnum.HINT_REMOVE_LETTER;
 					

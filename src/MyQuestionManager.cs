@@ -207,7 +207,7 @@ public class MyQuestionManager : MonoBehaviour {
 		// empty with id -1.
 		for (int i = 0; i < answerLength; i++) {
 			if (answerInString.Substring (i, 1).Equals (" ")) {
-				optionsInAnswer_IDs.Add (4000);
+				optionsInAnswer_IDs.Add (MyGameConstants.PREFIX_ANSWER_BLANK_SPACE_ID);
 				optionsInAnswer_Texts.Add (" ");
 			} else {
 				optionsInAnswer_IDs.Add (-1);
@@ -239,8 +239,8 @@ public class MyQuestionManager : MonoBehaviour {
 					// A saved answer id is 1000 plus a slot index. A slot filled by a hint gets
 					// 2000 plus the option index. For example, option 3 with saved id 1005 fills
 					// slot 5 and gives it id 2003.
-					optionsInAnswer_IDs[options_answer_ids[i] - 1000] = 2000 + i;
-					optionsInAnswer_Texts[options_answer_ids[i] - 1000] = optionsInString.Substring (i, 1);
+					optionsInAnswer_IDs[options_answer_ids[i] - MyGameConstants.PREFIX_ANSWER_ID] = MyGameConstants.PREFIX_OPTION_ID + i;
+					optionsInAnswer_Texts[options_answer_ids[i] - MyGameConstants.PREFIX_ANSWER_ID] = optionsInString.Substring (i, 1);
 				}
 				
 			}
