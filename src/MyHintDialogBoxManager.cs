@@ -10,7 +10,7 @@ public class MyHintDialogBoxManager : MonoBehaviour
 	
 	public delegate void DialogBoxResultDelegate (bool response);
 	
-	public MyHintDialogBoxManager.DialogBoxResultDelegate dialogBoxDelegate;
+	public DialogBoxResultDelegate dialogBoxDelegate;
 	
 	//######################
 	//OBJECTS

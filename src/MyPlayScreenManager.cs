@@ -442,20 +442,16 @@ public class MyPlayScreenManager : MonoBehaviour {
 	}
     
 	private void showQuestion(){
-		UILabel tempLabel;
 		string path = "Textures/";
 		string img1 = path + QuestionManager.image1;
 		string img2 = path + QuestionManager.image2;
 		string img3 = path + QuestionManager.image3;
 		string img4 = path + QuestionManager.image4;
 		
-		// Each texture comes from Resources.Load below.
-		Texture2D tex = null;
-		
 		// The big image is switched on only while its texture is assigned, then hidden until it is
 		// tapped.
 		QuestionImagesBig[0].SetActive (true);
-		tex = (Texture2D)Resources.Load(img1);
+		Texture2D tex = (Texture2D)Resources.Load(img1);
 		UITexture tempUITexture = QuestionImagesBig[0].GetComponent<UITexture>();
 		tempUITexture.mainTexture = tex;
 		QuestionImagesBig[0].SetActive (false);
@@ -463,10 +459,8 @@ public class MyPlayScreenManager : MonoBehaviour {
 		tempUITexture = QuestionImages[0].GetComponent<UITexture>();
 		tempUITexture.mainTexture = tex;
 		
-		Texture2D tex2 = null;
-		
 		QuestionImagesBig[1].SetActive (true);
-		tex2 = (Texture2D)Resources.Load(img2);
+		Texture2D tex2 = (Texture2D)Resources.Load(img2);
 		tempUITexture = QuestionImagesBig[1].GetComponent<UITexture>();
 		tempUITexture.mainTexture = tex2;
 		QuestionImagesBig[1].SetActive (false);
@@ -474,10 +468,8 @@ public class MyPlayScreenManager : MonoBehaviour {
 		tempUITexture = QuestionImages[1].GetComponent<UITexture>();
 		tempUITexture.mainTexture = tex2;
 		
-		Texture2D tex3 = null;
-		
 		QuestionImagesBig[2].SetActive (true);
-		tex3 = (Texture2D)Resources.Load(img3);
+		Texture2D tex3 = (Texture2D)Resources.Load(img3);
 		tempUITexture = QuestionImagesBig[2].GetComponent<UITexture>();
 		tempUITexture.mainTexture = tex3;
 		QuestionImagesBig[2].SetActive (false);
@@ -485,10 +477,8 @@ public class MyPlayScreenManager : MonoBehaviour {
 		tempUITexture = QuestionImages[2].GetComponent<UITexture>();
 		tempUITexture.mainTexture = tex3;
 		
-		Texture2D tex4 = null;
-		
 		QuestionImagesBig[3].SetActive (true);
-		tex4 = (Texture2D)Resources.Load(img4);
+		Texture2D tex4 = (Texture2D)Resources.Load(img4);
 		tempUITexture = QuestionImagesBig[3].GetComponent<UITexture>();
 		tempUITexture.mainTexture = tex4;
 		QuestionImagesBig[3].SetActive (false);
@@ -565,10 +555,8 @@ public class MyPlayScreenManager : MonoBehaviour {
 	private bool executeHintShowLetter_start(){
 		bool flagOptionHasBeenShown = false;
 		
-		bool verify = QuestionManager.verifySelectedAllOptions();
-		
 		//When all options are selected, remove the first one that is wrong
-		if(verify){
+		if(QuestionManager.verifySelectedAllOptions()){
 			for(int i=0;i<QuestionManager.answerLength;i++){
 				if(!QuestionManager.optionsInAnswer_Texts[i].Equals (" ")
 					&&

@@ -46,11 +46,11 @@ public class MyStartScreenManager : MonoBehaviour
 
 		// Holds category, stage and level at indices 0, 1 and 2, so it needs at least three
 		// entries.
-		int[] rt = MyDatabaseManager.loadLastPlayLevelFromDB();
+		int[] lastPlayLevel = MyDatabaseManager.loadLastPlayLevelFromDB();
 
-		MyPlayerPrefsManager.saveCategoryToPlay(rt[0]);
-		MyPlayerPrefsManager.saveStageToPlay(rt[1]);
-		MyPlayerPrefsManager.saveLevelToPlay(rt[2]);
+		MyPlayerPrefsManager.saveCategoryToPlay(lastPlayLevel[0]);
+		MyPlayerPrefsManager.saveStageToPlay(lastPlayLevel[1]);
+		MyPlayerPrefsManager.saveLevelToPlay(lastPlayLevel[2]);
 
 		
 		GameObject.Find ("GameManager").GetComponent<MyScreensLoader>().OpenSpecificScreen(MyScreensEnum.PlayScreen);
@@ -103,13 +103,13 @@ public class MyStartScreenManager : MonoBehaviour
 		DateTime lastDateTime;
 		string todayDateTime;
 		string lastDateTimeStr;
-		const string Format2 = "ddd dd MMM h:mm tt yyyy"; 
+		const string DateTimeFormat = "ddd dd MMM h:mm tt yyyy"; 
 
 		int currentCoins = MyPlayerPrefsManager.loadCoin();
 		// Formatting and parsing with one format and the invariant culture keeps now equal to the
 		// stamp that gets stored.
-		todayDateTime = DateTime.Now.ToString(Format2, System.Globalization.CultureInfo.InvariantCulture);
-		now= DateTime.ParseExact(todayDateTime, Format2, System.Globalization.CultureInfo.InvariantCulture);
+		todayDateTime = DateTime.Now.ToString(DateTimeFormat, System.Globalization.CultureInfo.InvariantCulture);
+		now= DateTime.ParseExact(todayDateTime, DateTimeFormat, System.Globalization.CultureInfo.InvariantCulture);
 		lastDateTimeStr = MyPlayerPrefsManager.loadLastFreeCoinDateTime();
 
 		// No stored stamp means the first launch, which grants the bonus at once.
@@ -119,23 +119,16 @@ public class MyStartScreenManager : MonoBehaviour
 			return true;
 		}
 
-		lastDateTime = DateTime.ParseExact(lastDateTimeStr, Format2, System.Globalization.CultureInfo.InvariantCulture);
+		lastDateTime = DateTime.ParseExact(lastDateTimeStr, DateTimeFormat, System.Globalization.CultureInfo.InvariantCulture);
 
-		int dayL = lastDateTime.Day;
-		int monthL = lastDateTime.Month;
-		int yearL = lastDateTime.Year;
-		int dayN = now.Day;
-		int monthN = now.Month;
-		int yearN = now.Year;
-
-		if(new DateTime(yearL, monthL, dayL) < new DateTime(yearN, monthN, dayN)){
+		if(lastDateTime.Date < now.Date){
 			MyPlayerPrefsManager.saveCoin(currentCoins+MyGameConstants.COIN_FREE_PER_DAY);
 			MyPlayerPrefsManager.saveLastFreeCoinDateTime(todayDateTime);
 			return true;
 		} else{
 			// A stored day after today means the clock was set back. The stamp moves to today
 			// without coins.
-			if(new DateTime(yearL, monthL, dayL) > new DateTime(yearN, monthN, dayN)){
+			if(lastDateTime.Date > now.Date){
 				MyPlayerPrefsManager.saveLastFreeCoinDateTime(todayDateTime);
 				return false;
 			} 
@@ -295,9 +288,8 @@ public class MyStartScreenManager : MonoBehaviour
 
 	bool IsSoundEnabled()
 	{
-		// This reads PlayerPrefs directly, so the key must match the one saveSoundVolume writes. A
-		// missing key reads as 0, which counts as on.
-		int soundVolume = PlayerPrefs.GetInt("soundVolume");
+		// A missing key reads as 0, which counts as on.
+		int soundVolume = MyPlayerPrefsManager.loadSoundVolume();
 		
 		if (soundVolume == -100) 
 		{

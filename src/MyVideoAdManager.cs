@@ -73,15 +73,15 @@ public class MyVideoAdManager : MonoBehaviour
 		DateTime lastDateTime;
 		string todayDateTime;
 		string lastDateTimeStr;
-		const string Format2 = "MM-dd-yy hh:mm:ss"; 
+		const string DateTimeFormat = "MM-dd-yy hh:mm:ss"; 
 
-		todayDateTime = DateTime.Now.ToString (Format2, System.Globalization.CultureInfo.InvariantCulture);
+		todayDateTime = DateTime.Now.ToString (DateTimeFormat, System.Globalization.CultureInfo.InvariantCulture);
 
 		now = 
 		DateTime.ParseExact
 		(
 			todayDateTime,
-		    Format2,
+		    DateTimeFormat,
 			System.Globalization.CultureInfo.InvariantCulture
 		);		
 
@@ -97,18 +97,11 @@ public class MyVideoAdManager : MonoBehaviour
 		DateTime.ParseExact
 		(
 		lastDateTimeStr,
-		Format2,
+		DateTimeFormat,
 		System.Globalization.CultureInfo.InvariantCulture
 		);
 		
-		int dayL = lastDateTime.Day;
-		int monthL = lastDateTime.Month;
-		int yearL = lastDateTime.Year;
-		int dayN = now.Day;
-		int monthN = now.Month;
-		int yearN = now.Year;
-		
-		if (new DateTime(yearL, monthL, dayL) < new DateTime(yearN, monthN, dayN)) {
+		if (lastDateTime.Date < now.Date) {
 			
 			MyPlayerPrefsManager.saveVideoPlayTimes (0);
 			MyPlayerPrefsManager.saveLastVideoDateTime (todayDateTime);
@@ -118,7 +111,7 @@ public class MyVideoAdManager : MonoBehaviour
 						
 			// A stored day after today means the clock was set back. The stamp moves to today and
 			// the count is kept.
-			if (new DateTime(yearL, monthL, dayL) > new DateTime(yearN, monthN, dayN)) {
+			if (lastDateTime.Date > now.Date) {
 				
 				MyPlayerPrefsManager.saveLastVideoDateTime (todayDateTime);
 				
